@@ -1,0 +1,50 @@
+// Plain stand-in for the Google Mobile Ads plugin's request types and for the ad network:
+// an interstitial load is filled at once, and showing it prints what is shown.
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Api {
+	public class AdRequest {
+	}
+
+	public class AdSize {
+	}
+}
+
+namespace GoogleMobileAds.Common {
+	internal class InterstitialClient : IGoogleMobileAdsInterstitialClient {
+		string adUnitId;
+		bool loaded;
+		IInAppPurchaseListener purchaseListener;
+		string purchaseKey;
+
+		public void CreateInterstitialAd(string adUnitId) {
+			this.adUnitId = adUnitId;
+		}
+
+		public void LoadAd(AdRequest request) {
+			loaded = adUnitId != null;
+		}
+
+		public bool IsLoaded() {
+			return loaded;
+		}
+
+		public void ShowInterstitial() {
+			if (loaded) {
+				Console.WriteLine("Interstitial of " + adUnitId + " shown");
+				loaded = false;
+			}
+		}
+
+		public void DestroyInterstitial() {
+			adUnitId = null;
+			loaded = false;
+		}
+
+		public void SetInAppPurchaseParams(IInAppPurchaseListener listener, string androidPublicKey) {
+			purchaseListener = listener;
+			purchaseKey = androidPublicKey;
+		}
+	}
+}
