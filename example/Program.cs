@@ -73,11 +73,13 @@ public static class Program {
 		Add<OpenUrl>("link").andoidURL = "https://example.com/";
 		Add<AdMob>("admob").interstitialAdUnitId = "interstitial-unit";
 
+		Broadcast("Awake");
+		Broadcast("Start");
+	}
+
+	static void Broadcast(string method) {
 		foreach (GameObject go in scene.Values) {
-			go.SendMessage("Awake", null, SendMessageOptions.DontRequireReceiver);
-		}
-		foreach (GameObject go in scene.Values) {
-			go.SendMessage("Start", null, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
@@ -87,9 +89,7 @@ public static class Program {
 		if (words[0] == "wait") {
 			Time.deltaTime = 0.25f;
 			for (float t = 0f; t < float.Parse(words[1]); t += Time.deltaTime) {
-				foreach (GameObject go in scene.Values) {
-					go.SendMessage("Update", null, SendMessageOptions.DontRequireReceiver);
-				}
+				Broadcast("Update");
 			}
 		} else {
 			scene[words[0]].SendMessage(words[1], words.Length > 2 ? int.Parse(words[2]) : null);

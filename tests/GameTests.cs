@@ -56,7 +56,8 @@ public class GameTests {
 	public void WebCamPlaysOnlyWhenAllowedAndStops() {
 		Program.Load(1, 0, true);
 		Assert.Contains("camera FrontCamera", Program.Screen());
-		Assert.Same(Program.scene["webcam"].GetComponent<UITexture>().mainTexture, Program.scene["webcam"].GetComponent<UITexture>().material.mainTexture);
+		UITexture texture = Program.scene["webcam"].GetComponent<UITexture>();
+		Assert.Same(texture.mainTexture, texture.material.mainTexture);
 		Assert.Contains("camera off", Run("webcam StopWebCam"));
 
 		Program.Load(1, 0, false);
