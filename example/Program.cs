@@ -29,6 +29,7 @@ public static class Program {
 
 	public static void Load(int laserUpgradeLevel, int generatorPurchased, bool webCamAllowed) {
 		scene = new Dictionary<string, GameObject>();
+		MonoBehaviour.coroutines.Clear();
 		Application.webCamAllowed = webCamAllowed;
 		Application.loadedLevel = 0;
 		WebCamTexture.devices = new[] { new WebCamDevice { name = "FrontCamera" } };
@@ -83,13 +84,14 @@ public static class Program {
 		}
 	}
 
-	// "<object> <method> [int]" sends that message; "wait <seconds>" runs frames of Update.
+	// "<object> <method> [int]" sends that message; "wait <seconds>" runs frames of Update and coroutines.
 	public static void Command(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words[0] == "wait") {
 			Time.deltaTime = 0.25f;
 			for (float t = 0f; t < float.Parse(words[1]); t += Time.deltaTime) {
 				Broadcast("Update");
+				MonoBehaviour.ResumeCoroutines();
 			}
 		} else {
 			scene[words[0]].SendMessage(words[1], words.Length > 2 ? int.Parse(words[2]) : null);

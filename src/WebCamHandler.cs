@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour {
@@ -22,13 +23,18 @@ public class WebCamHandler : MonoBehaviour {
 		Instance = this;
 	}
 
-	void Start ()
+	IEnumerator Start ()
 	{
-		// Asks for camera permission, then starts the first camera's feed when permission is held.
-		Application.RequestUserAuthorization (UserAuthorization.WebCam);
+		// Asks for camera permission, waits for the answer, then starts the first camera's feed when permission is held.
+		yield return Application.RequestUserAuthorization (UserAuthorization.WebCam);
 		if (Application.HasUserAuthorization (UserAuthorization.WebCam))
 		{
 			devices = WebCamTexture.devices;
+			if (devices.Length == 0)
+			{
+				resultString = "no camera!";
+				yield break;
+			}
 			deviceName = devices[0].name;
 			// Width, height and 24 fps are requests; the device may deliver other values.
 			wct = new WebCamTexture(deviceName, requestWidth, requestHeight, 24);

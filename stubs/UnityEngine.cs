@@ -1,5 +1,6 @@
 // Plain stand-in for the Unity engine: only what the game's scripts and the example host use.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -51,6 +52,24 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
+		// The running coroutines; the host resumes them once a frame.
+		public static List<IEnumerator> coroutines = new List<IEnumerator>();
+
+		// Whatever a coroutine yields takes one frame, so an AsyncOperation is done when it resumes.
+		public static void ResumeCoroutines() {
+			foreach (IEnumerator routine in coroutines.ToArray()) {
+				if (routine.Current is AsyncOperation) {
+					((AsyncOperation)routine.Current).isDone = true;
+				}
+				if (!routine.MoveNext()) {
+					coroutines.Remove(routine);
+				}
+			}
+		}
+	}
+
+	public class AsyncOperation {
+		public bool isDone;
 	}
 
 	public enum SendMessageOptions {
@@ -102,7 +121,10 @@ namespace UnityEngine {
 			foreach (Component c in components.ToArray()) {
 				MethodInfo method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null) {
-					method.Invoke(c, method.GetParameters().Length == 0 ? null : new[] { value });
+					IEnumerator routine = method.Invoke(c, method.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
+					if (routine != null && routine.MoveNext()) {
+						MonoBehaviour.coroutines.Add(routine);
+					}
 					received = true;
 				}
 			}
@@ -193,15 +215,17 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		// What the player answered to the camera prompt; the host sets it.
+		// What the player answers to the camera prompt, a frame after it is asked; the host sets it.
 		public static bool webCamAllowed;
 		public static int loadedLevel;
+		static AsyncOperation prompt;
 
-		public static void RequestUserAuthorization(UserAuthorization mode) {
+		public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) {
+			return prompt = new AsyncOperation();
 		}
 
 		public static bool HasUserAuthorization(UserAuthorization mode) {
-			return webCamAllowed;
+			return webCamAllowed && prompt.isDone;
 		}
 
 		public static void OpenURL(string url) {

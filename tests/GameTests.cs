@@ -53,15 +53,16 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void WebCamPlaysOnlyWhenAllowedAndStops() {
+	public void WebCamPlaysOnceAllowedAndStops() {
 		Program.Load(1, 0, true);
-		Assert.Contains("camera FrontCamera", Program.Screen());
+		Assert.Contains("camera off", Program.Screen());
+		Assert.Contains("camera FrontCamera", Run("wait 0.25"));
 		UITexture texture = Program.scene["webcam"].GetComponent<UITexture>();
 		Assert.Same(texture.mainTexture, texture.material.mainTexture);
 		Assert.Contains("camera off", Run("webcam StopWebCam"));
 
 		Program.Load(1, 0, false);
-		Assert.Contains("camera off", Program.Screen());
+		Assert.Contains("camera off", Run("wait 0.25"));
 	}
 
 	[Fact]
