@@ -15,8 +15,6 @@ namespace GoogleMobileAds.Common {
 	internal class InterstitialClient : IGoogleMobileAdsInterstitialClient {
 		string adUnitId;
 		bool loaded;
-		IInAppPurchaseListener purchaseListener;
-		string purchaseKey;
 
 		public void CreateInterstitialAd(string adUnitId) {
 			this.adUnitId = adUnitId;
@@ -42,9 +40,8 @@ namespace GoogleMobileAds.Common {
 			loaded = false;
 		}
 
+		// This ad network offers no in-app purchases, so the listener is never called.
 		public void SetInAppPurchaseParams(IInAppPurchaseListener listener, string androidPublicKey) {
-			purchaseListener = listener;
-			purchaseKey = androidPublicKey;
 		}
 	}
 }
