@@ -50,7 +50,7 @@ public static class Program {
 		ui.buyMenuContainer.SetActive(false);
 		ui.farmSlotsContainer = new GameObject("farmSlots");
 		ui.FarmSlots = new FarmSlot[5];
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < ui.FarmSlots.Length; i++) {
 			ui.FarmSlots[i] = Add<FarmSlot>("slot" + i);
 			ui.FarmSlots[i].transform.parent = ui.farmSlotsContainer.transform;
 			ui.FarmSlots[i].index = i;
